@@ -20,6 +20,8 @@ public class CoinPickupScript : MonoBehaviour
             {
                 CoinPickupEvent(pointsWorth);
             }
+            // The coin's worth is added to the saved gears that the weapon shop spends.
+            PlayerPrefs.SetInt("TotalGearsCollected", PlayerPrefs.GetInt("TotalGearsCollected") + pointsWorth);
             //Destroy gameObject
             Destroy (gameObject);
 		}

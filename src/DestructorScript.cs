@@ -16,6 +16,8 @@ public class DestructorScript : MonoBehaviour {
             if(PlayerDiedEvent != null) {
                 PlayerDiedEvent();
             }
+            // The run is over: the game-over screen is level 1.
+            Application.LoadLevel(1);
             return;
 		}
 

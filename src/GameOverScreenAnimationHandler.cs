@@ -17,11 +17,24 @@ public class GameOverScreenAnimationHandler : MonoBehaviour {
     void OnEnable() {
         GameOverScreenInputHandler.OnTerminalOpenButtonPressed += TerminalOpenButtonOnOffSwitch;
         GameOverScreenInputHandler.OnTerminalCloseButtonPressed += TerminalOpenButtonOnOffSwitch;
+        GameOverScreenInputHandler.OnHomeButtonPressed += LoadTitleScreen;
+        GameOverScreenInputHandler.OnReplayButtonPressed += LoadGame;
     }
 
     void OnDisable() {
         GameOverScreenInputHandler.OnTerminalOpenButtonPressed -= TerminalOpenButtonOnOffSwitch;
         GameOverScreenInputHandler.OnTerminalCloseButtonPressed -= TerminalOpenButtonOnOffSwitch;
+        GameOverScreenInputHandler.OnHomeButtonPressed -= LoadTitleScreen;
+        GameOverScreenInputHandler.OnReplayButtonPressed -= LoadGame;
+    }
+
+    void LoadTitleScreen() {
+        Application.LoadLevel(0);
+    }
+
+    // Like the title screen, the game of the current mode is scene mode + 2.
+    void LoadGame() {
+        Application.LoadLevel(PlayerPrefs.GetInt("CurrentMode") + 2);
     }
 
 
