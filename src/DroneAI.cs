@@ -210,13 +210,16 @@ public class DroneAI : MonoBehaviour
     //Function for drone killing
     public void Kill()
     {
+        // Kill can also come from the player-hit event; a drone already dead is not killed again,
+        // so killCount and EnemyDiedEvent count it once.
+        if (isDead)
+            return;
+
         //Set our var so we know we're died
         isDead = true;
 
         //Run trigger animation
         anim.SetTrigger("die");
-        // Kill can also come from the player-hit event, and nothing stops it running twice, so
-        // killCount and EnemyDiedEvent could fire twice for one drone.
         ExplosionParticle.Play();
 
         //Disable collider and let the drone fall

@@ -47,8 +47,8 @@ public class DroneSpawnerScript : MonoBehaviour {
         // Each drone is moved 1 unit further along x so the group does not stack in one place.
         for (int i = 0; i < maxCount; i++)
         {
-            // Chooses the prefab evenly from all entries in drone.
-            Instantiate(drone[Random.Range(0, drone.GetLength(0))], spawnPoints[Random.Range(0, spawnPoints.GetLength(0))].transform.position + new Vector3((i + 1), 0, 0), Quaternion.identity);
+            // chooseRandomly picks the albino drone by spawnAlbinoPercent.
+            Instantiate(chooseRandomly(drone), spawnPoints[Random.Range(0, spawnPoints.GetLength(0))].transform.position + new Vector3((i + 1), 0, 0), Quaternion.identity);
         }
         // Runs itself again on a random delay, like the coin spawner.
         Invoke("Spawn", Random.Range(spawnMin, spawnMax));

@@ -33,7 +33,6 @@ public class FloatingHUD : MonoBehaviour {
         ShowFloatingHUD();
 
         this.floatingHUDText.text = weaponNameStrings[id] + " Equipped";
-        // An earlier Invoke is not cancelled, so a new message can be hidden sooner than 4 s.
         Invoke("HideFloatingHUD", 4f);
     }
 
@@ -57,6 +56,8 @@ public class FloatingHUD : MonoBehaviour {
     }
 
     private void ShowFloatingHUD() {
+        // A pending hide from an earlier message is cancelled, so this one stays up its full time.
+        CancelInvoke("HideFloatingHUD");
         line1.gameObject.SetActive(true);
         line2.gameObject.SetActive(true);
     }

@@ -15,8 +15,8 @@ public class WeaponUpgradeRead : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Only ids 0 to 4 update WeaponLVL. Any other id leaves the previous weapon's level in the
-	/// static field.
+	/// Ids 0 to 5 update WeaponLVL. Any other id leaves the previous weapon's level in the static
+	/// field.
 	/// </summary>
 	void ApplySpecs (int id) 
 	{
@@ -35,6 +35,9 @@ public class WeaponUpgradeRead : MonoBehaviour {
 				WeaponLVL = PlayerPrefs.GetFloat("Weapon" + id + "LVL");
 				break;
 			case 4:
+				WeaponLVL = PlayerPrefs.GetFloat("Weapon" + id + "LVL");
+				break;
+			case 5:
 				WeaponLVL = PlayerPrefs.GetFloat("Weapon" + id + "LVL");
 				break;
 		}
