@@ -13,6 +13,7 @@ public static class Host
     {
         Engine.Levels = new List<Action> { Scenes.Title, Scenes.GameOver, Scenes.Game };
         Engine.Reset(level);
+        Engine.Frame();
     }
 
     public static void Command(string line)
@@ -20,6 +21,19 @@ public static class Host
         string[] words = line.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
         if (words.Length == 0) return;
         int frames = 1;
+        try
+        {
+            Run(words, line, ref frames);
+        }
+        catch (Exception e)
+        {
+            Console.WriteLine("exception in " + line + ": " + e.Message);
+        }
+        for (int i = 0; i < frames; i++) Engine.Frame();
+    }
+
+    static void Run(string[] words, string line, ref int frames)
+    {
         switch (words[0] + words.Length)
         {
             case "press2": Input.Press(words[1]); break;
@@ -31,9 +45,8 @@ public static class Host
             case "prefs1":
                 foreach (var pref in PlayerPrefs.All) Console.WriteLine("pref " + pref.Key + " = " + pref.Value);
                 break;
-            default: Console.WriteLine("unknown command: " + line); return;
+            default: Console.WriteLine("unknown command: " + line); break;
         }
-        for (int i = 0; i < frames; i++) Engine.Frame();
     }
 
     static void Do(string name, Action<GameObject> action)
@@ -47,9 +60,9 @@ public static class Host
     static void Hit(GameObject a, GameObject b)
     {
         Collider2D ca = a.collider2D, cb = b.collider2D;
-        if (!ca.enabled || !cb.enabled)
+        if (!ca || !cb || !ca.enabled || !cb.enabled)
         {
-            Console.WriteLine("no contact: a collider is off");
+            Console.WriteLine("no contact: a collider is missing or off");
         }
         else if (ca.isTrigger || cb.isTrigger)
         {

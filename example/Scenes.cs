@@ -121,9 +121,9 @@ public static class Scenes
         follow.player = hero.transform;
         follow.offsetX = 5;
         Solid("Ground", 0, -4, 100000, 1);
-        GameObject platform = Make("Platform", 30, -1);
+        GameObject platform = Make("Platform", 30, -2.2f);
         Solid("PlatformTop", 0, 0, 6, 0.5f).transform.parent = platform.transform;
-        GameObject platformZone = Make("PlatformZone", 30, -1);
+        GameObject platformZone = Make("PlatformZone", 30, -2.2f);
         platformZone.AddComponent<Collider2D>().isTrigger = true;
         platformZone.GetComponent<Collider2D>().size = new Vector2(6, 3);
         platformZone.AddComponent<CollisionDetection>().platform = platform;
