@@ -30,7 +30,6 @@ namespace UnityEngine
             foreach (object clone in map.Values) Remap(clone, map);
             var copy = (GameObject)map[root];
             copy.name = root.name + "(Clone)";
-            copy.transform.parent = null;
             copy.transform.position = position;
             copy.transform.rotation = rotation;
             Engine.Log("spawned " + copy.name + " at " + position);
