@@ -106,7 +106,7 @@ namespace UnityEngine
     {
         public static Collider2D OverlapCircle(Vector2 point, float radius, int layerMask)
         {
-            return Engine.objects.Where(g => g.live && !g.destroyed && g.activeInHierarchy && (layerMask & (1 << g.layer)) != 0)
+            return Engine.Running().Where(g => (layerMask & (1 << g.layer)) != 0)
                 .SelectMany(g => g.components.OfType<Collider2D>()).FirstOrDefault(c =>
                 {
                     Vector3 at = c.transform.position;

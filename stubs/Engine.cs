@@ -37,9 +37,6 @@ namespace UnityEngine
         public static void Reset(int level)
         {
             foreach (GameObject g in objects.ToList()) DestroyNow(g, false);
-            objects.Clear();
-            timers.Clear();
-            doomed.Clear();
             Time.now = Time.levelStart = fixedTime = 0;
             Time.timeScale = 1;
             Random.rng = new System.Random(1);
@@ -107,7 +104,7 @@ namespace UnityEngine
             foreach (GameObject g in objects.Where(g => !g.transform.parent).ToList()) Wake(g);
         }
 
-        static IEnumerable<GameObject> Running()
+        internal static IEnumerable<GameObject> Running()
         {
             return objects.ToList().Where(g => !g.destroyed && g.live && g.activeInHierarchy);
         }
