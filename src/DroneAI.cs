@@ -125,8 +125,8 @@ public class DroneAI : MonoBehaviour
     {
         float camSpeedFactor = 7f;
         // The speed is scaled by 7 to follow the camera, plus up to ±1 of jitter each step. This
-        // resets the x velocity on every physics step.
-        this.rigidbody2D.velocity = new Vector2(this.speed * camSpeedFactor + Random.Range(-1f, 1f), 0f);
+        // resets the x velocity on every physics step; the y velocity is kept once dead, so it falls.
+        this.rigidbody2D.velocity = new Vector2(this.speed * camSpeedFactor + Random.Range(-1f, 1f), isDead ? this.rigidbody2D.velocity.y : 0f);
         if(updateHealth) {
             if(healthPoints != 0) {
                 // For example, 3 of 4 HP gives 0.75, so the bar scales to x = 8 × 0.25 = 2. The

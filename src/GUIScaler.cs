@@ -36,11 +36,10 @@ public class GUIScaler : MonoBehaviour
             textPosition = gameObject.GetComponent<GUIText>().transform.position;
             fontSize = gameObject.GetComponent<GUIText>().fontSize;
 
-            // GUIText positions are in viewport units, so multiplying by the screen ratio moves
-            // them in proportion to the screen, not in pixels.
+            // GUIText positions are in viewport units, which already follow the screen, so the
+            // text stays where it is and only its size scales.
             if (!dontScalePosition)
             {
-                gameObject.GetComponent<GUIText>().transform.position = new Vector3(ScalerX(textPosition.x), ScalerY(textPosition.y), gameObject.GetComponent<GUIText>().transform.position.z);
                 // The font size always follows the width ratio and is truncated to an int.
                 gameObject.GetComponent<GUIText>().fontSize = (int)ScalerX(fontSize);
             }

@@ -75,7 +75,7 @@ public class PlayerCharacterController : MonoBehaviour {
 	
 	void OnTriggerEnter2D(Collider2D obj)
 	{
-		if (obj.tag == "Drone")
+		if (obj.tag == "Drone" && canControl)
 		{
 			hitCount--;
 			if (hitCount > 0)

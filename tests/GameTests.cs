@@ -148,6 +148,7 @@ public class GameTests
             Play(0, null, "wait 0.1");
             Assert.Equal(new Rect(654, 80, 400, 120).ToString(), Find("StartButton").GetComponent<GUITexture>().pixelInset.ToString());
             Assert.Equal(80, Find("Title").guiText.fontSize);
+            Assert.Equal(new Vector3(0.5f, 0.8f, 0).ToString(), Find("Title").transform.position.ToString());
             Find("Title").guiText.text = "PAUSED";
             Then("wait 0.1");
             Assert.Equal("PAUSED", Find("TitleShadow").guiText.text);
@@ -248,6 +249,7 @@ public class GameTests
         Assert.DoesNotContain("HUDText shows \"\"", o);
         Assert.DoesNotContain("sound jump", o);
         Assert.True(Find("Hero").collider2D.isTrigger);
+        Assert.DoesNotContain("isDead", Then("hit Hero " + FirstDrone()));
     }
 
     [Fact]
