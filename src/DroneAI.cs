@@ -52,7 +52,7 @@ public class DroneAI : MonoBehaviour
 
     //Private vars for syncing AI utilities in transform.position
     private bool isDead;
-    private UnityEngine.Transform player;
+    private Transform player;
 	private float randomizeAmplitude;
 	private float randomizeFrequency;
 
@@ -131,7 +131,7 @@ public class DroneAI : MonoBehaviour
             if(healthPoints != 0) {
                 // For example, 3 of 4 HP gives 0.75, so the bar scales to x = 8 × 0.25 = 2. The
                 // bar shows damage taken.
-                float normalizedHP = (float)healthPoints / (float)maxHP;
+                float normalizedHP = (float)healthPoints / maxHP;
                 Vector3 healthScale = new Vector3(8.0f * (1.0f - normalizedHP), 0.5f, 1.0f);
                 HealthBar.transform.localScale = Vector3.Lerp(HealthBar.transform.localScale, healthScale, 5.0f * Time.deltaTime);
             }else if(healthPoints == 0) {
