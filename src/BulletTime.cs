@@ -11,11 +11,11 @@ public class BulletTime : MonoBehaviour {
 	public float Duration; //Bullet Time duration
 	public bool isBulleTime; // are we slowing down or speeding up?
 
-	public delegate void BTD (bool b);
+	public delegate void BulletTimeDelegate (bool b);
 	/// <summary>
 	/// Sends true when the pickup slows the game and false when it speeds it up.
 	/// </summary>
-	public static BTD BulletTimePUPPickedUpEvent;
+	public static BulletTimeDelegate BulletTimePUPPickedUpEvent;
 
 	void OnTriggerEnter2D(Collider2D player)
 	{
