@@ -34,8 +34,8 @@ public class DroneSpawnerScript : MonoBehaviour {
 
     void Update()
     {
-        // The group size grows by 1 every secToIncreaseMaxCount seconds. For example, at 10 s it
-        // gives 35/10 + 1 = 4. A value of 0 gives infinity or NaN before the int cast.
+        // The group size grows by 1 every secToIncreaseMaxCount seconds. For example, at 35 s
+        // with 10 it gives 35/10 + 1 = 4. A value of 0 gives infinity or NaN before the int cast.
         maxCount = (int)(Time.timeSinceLevelLoad / secToIncreaseMaxCount) + 1;
     }
 

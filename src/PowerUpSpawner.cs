@@ -17,7 +17,7 @@ public GameObject[] Weapons;
 	
 	void Spawn()
 	{
-		// Float Range excludes the max, so the last weapon is never drawn directly; a match with
+		// The int Range excludes the max, so the last weapon is never drawn directly; a match with
 		// the current weapon is mirrored to the other end.
 		float i = Random.Range(0,Weapons.GetLength(0)-1);
 		if (i == WeaponChanger.CurrentWeaponId) {
